@@ -109,6 +109,7 @@ internal class StartControlSync : System.ServiceProcess.ServiceBase
 	private void InitializeComponent()
 	{
 		this.ServiceName = "StartControlSync";
+		this.CanPauseAndContinue = true;
 	}
 }
 }

@@ -84,6 +84,17 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
+	public void PauseThenContinueLogsRunning()
+	{
+		Start(60);
+		Signal("USR1");
+		// mono-service misses a continue that comes before it has paused
+		Thread.Sleep(1000);
+		Signal("USR2");
+		WaitForEntry("StartControlSync Running.");
+	}
+
+	[Fact]
 	public void InstallutilRunsProjectInstaller()
 	{
 		Assert.Contains("OnCommitted", Run("mono", "/usr/lib/mono/4.5/installutil.exe StartControlSync.exe", Path.GetDirectoryName(Exe)));
