@@ -67,11 +67,11 @@ internal class StartControlSync : System.ServiceProcess.ServiceBase
 		System.Diagnostics.Process[] p = System.Diagnostics.Process.GetProcessesByName(strProcess);
 		if (p.Count() > 0) {
 			EventLog.WriteEntry("Process " + strProcess + " Running", EventLogEntryType.Information, eventId);
-			eventId = checked(eventId + 1);
+			eventId = (eventId + 1) % (ushort.MaxValue + 1);
 		} else {
 			EventLog.WriteEntry("Process " + strProcess + " Not Running", EventLogEntryType.Information, eventId);
 			System.Diagnostics.Process.Start(strProgram);
-			eventId = checked(eventId + 1);
+			eventId = (eventId + 1) % (ushort.MaxValue + 1);
 		}
 	}
 	
