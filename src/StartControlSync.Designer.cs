@@ -70,8 +70,11 @@ internal class StartControlSync : System.ServiceProcess.ServiceBase
 			eventId = (eventId + 1) % (ushort.MaxValue + 1);
 		} else {
 			EventLog.WriteEntry("Process " + strProcess + " Not Running", EventLogEntryType.Information, eventId);
-			System.Diagnostics.Process.Start(strProgram);
+			System.Diagnostics.Process.Start(strProgram)?.Dispose();
 			eventId = (eventId + 1) % (ushort.MaxValue + 1);
+		}
+		foreach (System.Diagnostics.Process process in p) {
+			process.Dispose();
 		}
 	}
 	
