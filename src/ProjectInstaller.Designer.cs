@@ -7,6 +7,7 @@ public partial class ProjectInstaller : System.Configuration.Install.Installer
 	private System.ComponentModel.IContainer components;
 	private System.ServiceProcess.ServiceInstaller _StartControlSyncInstaller;
 	private System.ServiceProcess.ServiceProcessInstaller _StartControlSyncProcessInstaller;
+	private System.Diagnostics.EventLogInstaller StartControlSyncEventLogInstaller;
 	
 	/// <summary> 
 	/// Clean up any resources being used.
@@ -34,6 +35,7 @@ public partial class ProjectInstaller : System.Configuration.Install.Installer
 	{
 		this.StartControlSyncProcessInstaller = new System.ServiceProcess.ServiceProcessInstaller();
 		this.StartControlSyncInstaller = new System.ServiceProcess.ServiceInstaller();
+		this.StartControlSyncEventLogInstaller = new System.Diagnostics.EventLogInstaller();
 		//
 		//StartControlSyncProcessInstaller
 		//
@@ -48,11 +50,17 @@ public partial class ProjectInstaller : System.Configuration.Install.Installer
 		this.StartControlSyncInstaller.ServiceName = "StarControlSync";
 		this.StartControlSyncInstaller.StartType = System.ServiceProcess.ServiceStartMode.Automatic;
 		//
+		//StartControlSyncEventLogInstaller
+		//
+		this.StartControlSyncEventLogInstaller.Source = "StartControlSync";
+		this.StartControlSyncEventLogInstaller.Log = "StartControlSyncLog";
+		//
 		//ProjectInstaller
 		//
 		this.Installers.AddRange(new System.Configuration.Install.Installer[] {
 			this.StartControlSyncProcessInstaller,
-			this.StartControlSyncInstaller
+			this.StartControlSyncInstaller,
+			this.StartControlSyncEventLogInstaller
 		});
 	}
 	internal virtual System.ServiceProcess.ServiceInstaller StartControlSyncInstaller {
