@@ -12,19 +12,19 @@ internal class StartControlSync : System.ServiceProcess.ServiceBase
 	// Required by the Component Designer
 	private System.ComponentModel.IContainer components;
 
-	private System.Diagnostics.EventLog EventLog;
+	private System.Diagnostics.EventLog eventLog;
 	public StartControlSync()
 	{
 
 		//This call is required by the Component Designer.
 		InitializeComponent();
 
-		EventLog = new System.Diagnostics.EventLog();
+		eventLog = new System.Diagnostics.EventLog();
 		if (!System.Diagnostics.EventLog.SourceExists("StartControlSync")) {
 			System.Diagnostics.EventLog.CreateEventSource("StartControlSync", "StartControlSyncLog");
 		}
-		EventLog.Source = "StartControlSync";
-		EventLog.Log = "StartControlSyncLog";
+		eventLog.Source = "StartControlSync";
+		eventLog.Log = "StartControlSyncLog";
 
 	}
 	
@@ -34,12 +34,12 @@ internal class StartControlSync : System.ServiceProcess.ServiceBase
 			strProcess = My.MyProject.Computer.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\SCS", "PROCESS", null).ToString();
 			strProgram = My.MyProject.Computer.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\SCS", "PROGRAM", null).ToString();
 			dTimer = Conversions.ToDecimal(My.MyProject.Computer.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\SCS", "TIMER", null).ToString());
-			EventLog.WriteEntry("StartControlSync In Start 64 " + strProcess + " - " + strProgram + " -  " + Conversions.ToString(dTimer));
+			eventLog.WriteEntry("StartControlSync In Start 64 " + strProcess + " - " + strProgram + " -  " + Conversions.ToString(dTimer));
 		} else {
 			strProcess = My.MyProject.Computer.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\SCS", "PROCESS", null).ToString();
 			strProgram = My.MyProject.Computer.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\SCS", "PROGRAM", null).ToString();
 			dTimer = Conversions.ToDecimal(My.MyProject.Computer.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\SCS", "TIMER", null).ToString());
-			EventLog.WriteEntry("StartControlSync In Start 32 " + strProcess + " - " + strProgram + " -  " + Conversions.ToString(dTimer));
+			eventLog.WriteEntry("StartControlSync In Start 32 " + strProcess + " - " + strProgram + " -  " + Conversions.ToString(dTimer));
 		}
 		TimerSync = new System.Timers.Timer();
 		TimerSync.Interval = System.Convert.ToDouble(dTimer * 1000m);
@@ -50,11 +50,11 @@ internal class StartControlSync : System.ServiceProcess.ServiceBase
 	protected override void OnStop()
 	{
 		TimerSync.Stop();
-		EventLog.WriteEntry("StartControlSync In Stop.");
+		eventLog.WriteEntry("StartControlSync In Stop.");
 	}
 	protected override void OnContinue()
 	{
-		EventLog.WriteEntry("StartControlSync Running.");
+		eventLog.WriteEntry("StartControlSync Running.");
 	}
 	public System.Timers.Timer TimerSync;
 	private int eventId;
@@ -66,10 +66,10 @@ internal class StartControlSync : System.ServiceProcess.ServiceBase
 	{
 		System.Diagnostics.Process[] p = System.Diagnostics.Process.GetProcessesByName(strProcess);
 		if (p.Count() > 0) {
-			EventLog.WriteEntry("Process " + strProcess + " Running", EventLogEntryType.Information, eventId);
+			eventLog.WriteEntry("Process " + strProcess + " Running", EventLogEntryType.Information, eventId);
 			eventId = (eventId + 1) % (ushort.MaxValue + 1);
 		} else {
-			EventLog.WriteEntry("Process " + strProcess + " Not Running", EventLogEntryType.Information, eventId);
+			eventLog.WriteEntry("Process " + strProcess + " Not Running", EventLogEntryType.Information, eventId);
 			System.Diagnostics.Process.Start(strProgram)?.Dispose();
 			eventId = (eventId + 1) % (ushort.MaxValue + 1);
 		}
